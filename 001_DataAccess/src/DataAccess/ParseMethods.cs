@@ -1,0 +1,123 @@
+namespace DataAccess
+{
+
+  public class ParseMethods
+  {
+    public enum ErrorResp:short {IGNORE, WARN, HALT};
+
+//      double     ParseDbl()
+//      ==========================================================================================
+    public double ParseDbl(
+      string value,
+      string fName="Unknown",
+      string vName="Unknown",
+      ErrorResp ErrResp= ErrorResp.IGNORE,
+      double vdefault=0.00)
+    {
+      string model="Number";
+      if (string.IsNullOrWhiteSpace(value))
+                  { model="Null";            }
+      else if (!isNumber(value))
+                  { model="Text";            }
+      // Only strings that pass isNumber reach double.Parse, but isNumber lets through some strings
+      // double.Parse rejects (for example "1.2.3" or "1 2"), so a FormatException can still escape
+      // here whatever ErrResp is.
+      if (model.Equals("Number"))  return double.Parse(value);
+      string v= value;
+      if(model=="Null") v= "(null)";
+      // The "(null)" marker keeps blank and whitespace-only inputs visible in the log line, where
+      // the raw value would print as nothing.
+      string s= fName+"  variable("+vName+")  value:"+v+": is not a number.";
+      // IGNORE is silent: the default comes back with no log entry and no flag set. WARN and HALT
+      // both log and also return the default, so callers continue with vdefault either way.
+      if         (ErrResp== ErrorResp.WARN)  {
+                  Persistent.Flags.DataWarning= true;
+                  Common.TraceLogger.l.TraceError ("\tData Error in "+s+
+                    " Set to default value: "+vdefault.ToString());
+      } else if  (ErrResp== ErrorResp.HALT)  {
+                  // HALT only raises flags; it neither throws nor returns early, so the caller
+                  // must check Halt_Scenario or Fatal itself.
+                  Persistent.Flags.Halt_Scenario= true;   
+                  Persistent.Flags.Fatal= true;
+                  Common.TraceLogger.l.TraceError ("\tFatal Data Error in "+s+
+                                    "  Scenario will be halted.");  }
+      return vdefault;
+    }
+//      int     ParseInt()
+//      ==========================================================================================
+    public int ParseInt(
+      string value,
+      string fName="Unknown",
+      string vName="Unknown",
+      ErrorResp ErrResp= ErrorResp.IGNORE,
+      int vdefault=0)
+    {
+      string model="Number";
+      if (string.IsNullOrWhiteSpace(value))
+                  { model="Null";            }
+      else if (!isNumber(value))
+                  { model="Text";            }
+      // Same gate as ParseDbl, but int.Parse also rejects any decimal point or exponent that
+      // isNumber accepts, so "2.5" or "1E5" throw here.
+      if (model.Equals("Number"))  return int.Parse(value);
+      string v= value;
+      if(model=="Null") v= "(null)";
+      string s= fName+"  variable("+vName+")  value:"+v+": is not a number.";
+      if         (ErrResp== ErrorResp.WARN)  {
+                  Persistent.Flags.DataWarning= true;
+                  Common.TraceLogger.l.TraceError ("\tData Error in "+s+
+                    " Set to default value: "+vdefault.ToString());
+      } else if  (ErrResp== ErrorResp.HALT)  {
+                  Persistent.Flags.Halt_Scenario= true;   
+                  Persistent.Flags.Fatal= true;
+                  Common.TraceLogger.l.TraceError ("\tFatal Data Error in "+s+
+                                    "  Scenario will be halted.");  }
+      return vdefault;
+    }
+    /// <summary>
+    /// A rough character screen, not a full grammar. Digits, space, '.', 'E' after index 2, and a
+    /// sign at index 0 or after an 'E' pass. Only upper-case 'E' counts as an exponent.
+    /// </summary>
+    public bool isNumber (string s)
+    {
+      int len= s.Length;  if (len==0)  return false;
+      int Numbers= 0;
+      int Spaces= 0;
+      int Plusses= 0;
+      bool Exponent= false;
+      for (int i = 0; i < len; i++)
+      {
+        bool Working= false;
+        char c = s[i];
+        if (c=='0')  Working= true;
+        else if (c=='1')  Working= true;
+        else if (c=='2')  Working= true;
+        else if (c=='3')  Working= true;
+        else if (c=='4')  Working= true;
+        else if (c=='5')  Working= true;
+        else if (c=='6')  Working= true;
+        else if (c=='7')  Working= true;
+        else if (c=='8')  Working= true;
+        else if (c=='9')  Working= true;
+        else if (c=='E' && i>2) {Working= true; Exponent= true;}
+        else if (c==' ') {Working= true; Numbers++; Spaces++;}
+        else if (c=='.' && len>1) {Working= true; Spaces++;}
+        else if (c=='-' && i==0) {Working= true; Spaces++; Plusses++;}
+        else if (c=='+' && i==0) {Working= true; Spaces++; Plusses++;}
+        else if (c=='-' && i> 0 && Exponent) {Working= true; Spaces++; Plusses++;}
+        else if (c=='+' && i> 0 && Exponent) {Working= true; Spaces++; Plusses++;}
+        if  (!Working)  return false;
+      }
+      // Every space adds to Numbers, so Numbers equal to len means the string is all spaces.
+      if  (Numbers==len)   return false;
+      if  (Spaces==len)    return false;
+      // With an exponent present the separator count is skipped, so "1.5E-3" (three separators)
+      // still passes.
+      if  (Exponent && Plusses<=2)  return true;
+      // Spaces minus Numbers counts only '.', signs and exponent signs. For example "-1.5" gives 2
+      // and passes, while "+-." never gets this far because the sign rule rejects it first.
+      if  ((Spaces-Numbers)>2)  return false;
+      return true;
+    }
+  }
+}
