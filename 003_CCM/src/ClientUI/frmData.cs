@@ -162,10 +162,10 @@ namespace ClientUI
             if (ofdD.ShowDialog() == DialogResult.OK)
             {
                 scenarioFile = ofdD.FileName;
-                int index = scenarioFile.LastIndexOf(@"\") + 1;
-                // inputPath becomes the chosen file's folder with its trailing backslash, so
-                // "C:\data\run.xls" gives "C:\data\". The linked reference, fuel, market and tech
-                // files are resolved against it.
+                int index = scenarioFile.LastIndexOfAny(new char[] { '\\', '/' }) + 1;
+                // inputPath becomes the chosen file's folder with its trailing separator, so
+                // "C:\data\run.xls" gives "C:\data\" and "/data/run.xls" gives "/data/". The
+                // linked reference, fuel, market and tech files are resolved against it.
                 inputPath = scenarioFile.Substring(0, index);
             }
             

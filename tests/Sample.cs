@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using DataAccess;
+using Persistent;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// Loads a scenario workbook and its linked workbooks the way frmData.BuildDataSet does, from a
+    /// private copy of the sample Input folder, and gives each test its own output folder.
+    /// </summary>
+    public static class Sample
+    {
+        public static string Input(string name = null)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "backend-tests", Guid.NewGuid().ToString("N")) + "/";
+            Directory.CreateDirectory(dir);
+            foreach (string f in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Input")))
+                File.Copy(f, dir + Path.GetFileName(f));
+            return dir;
+        }
+
+        public static void Load(string inputDir, string scenarioFile, int scenarioID)
+        {
+            DataHandler.dsVGHG.Clear();
+            Flags.Halt_Scenario = Flags.Fatal = Flags.Severe = Flags.DataWarning = Flags.Warning = false;
+            DataHandler dh = new DataHandler();
+            dh.LoadScenarioTable(inputDir + scenarioFile);
+            dh.LoadEconomicsTable(inputDir + scenarioFile);
+            dh.LoadTargetTable(inputDir + scenarioFile);
+            Scenario sc = new Scenario();
+            sc.GetById(scenarioID);
+            dh.LoadVehicleUseTable(inputDir + sc.referFile);
+            dh.LoadRefrigerantTable(inputDir + sc.referFile);
+            dh.LoadFuelTable(inputDir + sc.fuelFile);
+            dh.LoadVehicleTypeTable(inputDir + sc.marketFile);
+            dh.LoadVehicleTable(inputDir + sc.marketFile);
+            dh.LoadManufacturerTable(inputDir + sc.marketFile);
+            dh.UpdateVehicleTable(scenarioID);
+            for (int j = 1; j <= sc.cycles; j++) dh.LoadTechPackTable(inputDir + sc.techFile, j);
+        }
+
+        /// <summary>Loads the scenario and runs it through Driver into a fresh folder; returns the folder.</summary>
+        public static string Run(string inputDir, int scenarioID, string scenarioFile = "Scenario.xls")
+        {
+            Load(inputDir, scenarioFile, scenarioID);
+            string outDir = inputDir + "out" + scenarioID + "/";
+            Directory.CreateDirectory(outDir);
+            Scenario.scenarioPath = outDir;
+            new ClientUI.Driver().Go(scenarioID);
+            return outDir;
+        }
+    }
+}
