@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using DataAccess;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
 using Persistent;
 using Xunit;
 
@@ -41,6 +43,22 @@ namespace Tests
             dh.LoadManufacturerTable(inputDir + sc.marketFile);
             dh.UpdateVehicleTable(scenarioID);
             for (int j = 1; j <= sc.cycles; j++) dh.LoadTechPackTable(inputDir + sc.techFile, j);
+        }
+
+        /// <summary>The first sheet of an .xls workbook.</summary>
+        public static ISheet Sheet(string file)
+        {
+            using (FileStream fs = File.OpenRead(file)) return new HSSFWorkbook(fs).GetSheetAt(0);
+        }
+
+        /// <summary>Blanks or rewrites one cell of a workbook in place.</summary>
+        public static void SetCell(string file, string sheet, int row, int col, string value)
+        {
+            HSSFWorkbook wb;
+            using (FileStream fs = File.OpenRead(file)) wb = new HSSFWorkbook(fs);
+            ICell cell = wb.GetSheet(sheet).GetRow(row).GetCell(col, MissingCellPolicy.CREATE_NULL_AS_BLANK);
+            if (value == null) cell.SetCellType(CellType.Blank); else cell.SetCellValue(value);
+            using (FileStream fs = File.Create(file)) wb.Write(fs);
         }
 
         /// <summary>Loads the scenario and runs it through Driver into a fresh folder; returns the folder.</summary>

@@ -15,8 +15,8 @@ namespace ClientUI
     /// technology packages are ranked by TARF, and packages are applied at their cap share, cheapest
     /// first, until the fleet meets its target or no package is left. With FleetTypes 0 the maker has
     /// one combined fleet "A"; otherwise cars "C" and trucks "T" meet the mile-weighted combined target
-    /// together, and a fleet stops taking packages once it reaches its low limit, which bounds the
-    /// credit traded between them by the scenario's trading limit.
+    /// together, trading credit within the scenario's trading limit: neither fleet may end more than
+    /// the limit above its own target, and a fleet past its low limit takes no more packages.
     /// </summary>
     public class Driver
     {
@@ -109,15 +109,21 @@ namespace ClientUI
             double start = Average(mf, all, cars, trucks, cy, two);
             double avg = start;
             int step = 0;
+            bool met;
             while (true)
             {
                 avg = Average(mf, all, cars, trucks, cy, two);
                 mf.IsTargetMet(avg, target);
-                if (mf.isTargetMet) break;
+                // With two fleets, neither may stay more than the trading limit above its own target.
+                bool carOver = two && !mf.IsFleetLowLimMet(mf.ComputeAvgCo2(cars, 0, cy, "tt"), carTarget + sc.tradeLimit);
+                bool trkOver = two && !mf.IsFleetLowLimMet(mf.ComputeAvgCo2(trucks, 0, cy, "tt"), trkTarget + sc.tradeLimit);
+                met = mf.isTargetMet && !carOver && !trkOver;
+                if (met) break;
                 List<Model.Vehicle> pool = all;
+                // A fleet past its low limit takes no more packages: its extra credit could not be traded.
                 if (two)
-                    pool = Join(mf.IsFleetLowLimMet(mf.ComputeAvgCo2(cars, 0, cy, "tt"), carLL) ? null : cars,
-                                mf.IsFleetLowLimMet(mf.ComputeAvgCo2(trucks, 0, cy, "tt"), trkLL) ? null : trucks);
+                    pool = Join(carOver || (!mf.isTargetMet && !mf.IsFleetLowLimMet(mf.ComputeAvgCo2(cars, 0, cy, "tt"), carLL)) ? cars : null,
+                                trkOver || (!mf.isTargetMet && !mf.IsFleetLowLimMet(mf.ComputeAvgCo2(trucks, 0, cy, "tt"), trkLL)) ? trucks : null);
                 if (pool.Count < 2) break;
                 Model.Vehicle v = pool[mf.FindTopVehicle(pool)];
                 if (mf.AreAllPacksUsed(pool)) break;
@@ -147,7 +153,6 @@ namespace ClientUI
                 vhSteps.Add(new object[] { cy, mfr, v.fleetType, step, v.indexNo, v.model, v.TechPacks[k].packNo, v.TechPacks[k].Cap, co2Before, v.Co2t[k, SWT, 0], v.TechPacks[k].TotCost });
             }
             avg = Average(mf, all, cars, trucks, cy, two);
-            mf.IsTargetMet(avg, target);
 
             // Per fleet: summary slot, label, vehicles, target and starting average.
             var fleets = new List<Tuple<int, string, List<Model.Vehicle>, double, double>>();
@@ -179,12 +184,12 @@ namespace ClientUI
             foreach (var fl in fleets)
             {
                 int f = fl.Item1;
-                bool met = Math.Round(co2[f], 2) <= Math.Round(fl.Item4, 2);
+                bool fleetMet = f == ALLF ? met : Math.Round(co2[f], 2) <= Math.Round(fl.Item4, 2);
                 int steps = fl.Item3.Skip(1).Sum(v => v.TechPacks.Count(tp => tp.Used));
                 log.WriteLine("Cycle {0}  {1,-16} fleet {2,-3}  target {3,8:0.00}  start {4,8:0.00}  final {5,8:0.00}  met {6,-3}  steps {7,3}  tech cost {8,12:0}",
-                    cy, mfr, fl.Item2, fl.Item4, fl.Item5, co2[f], met ? "yes" : "no", steps, totCost[f]);
-                if (f == ALLF) Convergence.AddCRT(mfr, fl.Item4 - co2[f], met);
-                if (f != ALLF || !two) Convergence.AddCR(fl.Item2, mfr, fl.Item4 - co2[f], met);
+                    cy, mfr, fl.Item2, fl.Item4, fl.Item5, co2[f], fleetMet ? "yes" : "no", steps, totCost[f]);
+                if (f == ALLF) Convergence.AddCRT(mfr, fl.Item4 - co2[f], fleetMet);
+                if (f != ALLF || !two) Convergence.AddCR(fl.Item2, mfr, fl.Item4 - co2[f], fleetMet);
                 if (f == ALLF && two) continue;
                 // Each row holds the fleet's own car or truck columns and the maker's combined ones.
                 bool car = f != TRKF, trk = f != CARF;

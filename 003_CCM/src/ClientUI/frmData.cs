@@ -422,7 +422,8 @@ namespace ClientUI
             string logFile = scenarioName + ".log";
 
 
-            System.Diagnostics.Process.Start("NotePad.exe", scenarioPath + logFile);
+            // Quoted, so that a path with spaces or backslashes reaches the editor as one argument.
+            System.Diagnostics.Process.Start("NotePad.exe", "\"" + scenarioPath + logFile + "\"");
         }
 
         private void GenerateOutputFiles()

@@ -14,6 +14,16 @@ namespace ClientUI.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>
+        /// Mono's settings provider writes a setting that was never assigned as an empty value, so
+        /// each one is assigned its current value before saving.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (SettingsProperty p in Properties) this[p.Name] = this[p.Name];
+            base.Save();
+        }
+
         [UserScopedSetting, DefaultSettingValue(@".\Output")]
         public string OutputDirectory
         {
