@@ -107,23 +107,24 @@ namespace ClientUI
 
             double carStart = mf.ComputeAvgCo2(cars, 0, cy, "tt"), trkStart = mf.ComputeAvgCo2(trucks, 0, cy, "tt");
             double start = Average(mf, all, cars, trucks, cy, two);
-            double avg = start;
+            double avg;
             int step = 0;
             bool met;
             while (true)
             {
-                avg = Average(mf, all, cars, trucks, cy, two);
+                double carAvg = mf.ComputeAvgCo2(cars, 0, cy, "tt"), trkAvg = mf.ComputeAvgCo2(trucks, 0, cy, "tt");
+                avg = two ? mf.Compute2FWAvgCo2(cars, carAvg, trucks, trkAvg, cy) : mf.ComputeAvgCo2(all, 0, cy, "tt");
                 mf.IsTargetMet(avg, target);
                 // With two fleets, neither may stay more than the trading limit above its own target.
-                bool carOver = two && !mf.IsFleetLowLimMet(mf.ComputeAvgCo2(cars, 0, cy, "tt"), carTarget + sc.tradeLimit);
-                bool trkOver = two && !mf.IsFleetLowLimMet(mf.ComputeAvgCo2(trucks, 0, cy, "tt"), trkTarget + sc.tradeLimit);
+                bool carOver = two && !mf.IsFleetLowLimMet(carAvg, carTarget + sc.tradeLimit);
+                bool trkOver = two && !mf.IsFleetLowLimMet(trkAvg, trkTarget + sc.tradeLimit);
                 met = mf.isTargetMet && !carOver && !trkOver;
                 if (met) break;
                 List<Model.Vehicle> pool = all;
                 // A fleet past its low limit takes no more packages: its extra credit could not be traded.
                 if (two)
-                    pool = Join(carOver || (!mf.isTargetMet && !mf.IsFleetLowLimMet(mf.ComputeAvgCo2(cars, 0, cy, "tt"), carLL)) ? cars : null,
-                                trkOver || (!mf.isTargetMet && !mf.IsFleetLowLimMet(mf.ComputeAvgCo2(trucks, 0, cy, "tt"), trkLL)) ? trucks : null);
+                    pool = Join(carOver || (!mf.isTargetMet && !mf.IsFleetLowLimMet(carAvg, carLL)) ? cars : null,
+                                trkOver || (!mf.isTargetMet && !mf.IsFleetLowLimMet(trkAvg, trkLL)) ? trucks : null);
                 if (pool.Count < 2) break;
                 Model.Vehicle v = pool[mf.FindTopVehicle(pool)];
                 if (mf.AreAllPacksUsed(pool)) break;
@@ -138,7 +139,8 @@ namespace ClientUI
                 step++;
                 v.Step[k] = step;
 
-                double carAvg = mf.ComputeAvgCo2(cars, 0, cy, "tt"), trkAvg = mf.ComputeAvgCo2(trucks, 0, cy, "tt");
+                carAvg = mf.ComputeAvgCo2(cars, 0, cy, "tt");
+                trkAvg = mf.ComputeAvgCo2(trucks, 0, cy, "tt");
                 double mfrAvg = Average(mf, all, cars, trucks, cy, two);
                 double cost = TechCost(all, cy);
                 Model.StepResult sr = new Model.StepResult();
