@@ -106,14 +106,14 @@ namespace ClientUI
             else RankPackages(all, cy, target);
 
             double carStart = mf.ComputeAvgCo2(cars, 0, cy, "tt"), trkStart = mf.ComputeAvgCo2(trucks, 0, cy, "tt");
-            double start = Average(mf, all, cars, trucks, cy, two);
+            double start = Average(mf, all, cars, carStart, trucks, trkStart, cy, two);
             double avg;
             int step = 0;
             bool met;
             while (true)
             {
                 double carAvg = mf.ComputeAvgCo2(cars, 0, cy, "tt"), trkAvg = mf.ComputeAvgCo2(trucks, 0, cy, "tt");
-                avg = two ? mf.Compute2FWAvgCo2(cars, carAvg, trucks, trkAvg, cy) : mf.ComputeAvgCo2(all, 0, cy, "tt");
+                avg = Average(mf, all, cars, carAvg, trucks, trkAvg, cy, two);
                 mf.IsTargetMet(avg, target);
                 // With two fleets, neither may stay more than the trading limit above its own target.
                 bool carOver = two && !mf.IsFleetLowLimMet(carAvg, carTarget + sc.tradeLimit);
@@ -141,7 +141,7 @@ namespace ClientUI
 
                 carAvg = mf.ComputeAvgCo2(cars, 0, cy, "tt");
                 trkAvg = mf.ComputeAvgCo2(trucks, 0, cy, "tt");
-                double mfrAvg = Average(mf, all, cars, trucks, cy, two);
+                double mfrAvg = Average(mf, all, cars, carAvg, trucks, trkAvg, cy, two);
                 double cost = TechCost(all, cy);
                 Model.StepResult sr = new Model.StepResult();
                 sr.step = step;
@@ -154,7 +154,6 @@ namespace ClientUI
                         step, v.indexNo, v.model, v.TechPacks[k].packNo, v.TechPacks[k].Cap, co2Before, v.Co2t[k, SWT, 0], mfrAvg);
                 vhSteps.Add(new object[] { cy, mfr, v.fleetType, step, v.indexNo, v.model, v.TechPacks[k].packNo, v.TechPacks[k].Cap, co2Before, v.Co2t[k, SWT, 0], v.TechPacks[k].TotCost });
             }
-            avg = Average(mf, all, cars, trucks, cy, two);
 
             // Per fleet: summary slot, label, vehicles, target and starting average.
             var fleets = new List<Tuple<int, string, List<Model.Vehicle>, double, double>>();
@@ -165,16 +164,15 @@ namespace ClientUI
             }
             fleets.Add(Tuple.Create(ALLF, two ? "C+T" : "A", all, target, start));
 
-            double[] sales = new double[3], totCost = new double[3], co2 = new double[3], kwh = new double[3], trg = new double[3];
+            double[] sales = new double[3], totCost = new double[3], co2 = new double[3], kwh = new double[3];
+            double[] trg = { two ? carTarget : target, two ? trkTarget : target, target };
             List<Model.Vehicle>[] byFleet = { cars, trucks, all };
             for (int f = 0; f < 3; f++)
             {
                 sales[f] = byFleet[f].Skip(1).Sum(v => v.cycleSales[cy]);
                 totCost[f] = TechCost(byFleet[f], cy);
                 co2[f] = f == ALLF ? avg : mf.ComputeAvgCo2(byFleet[f], 0, cy, "tt");
-                kwh[f] = f == ALLF && two ? mf.Compute2FWAvgkWhMi(cars, mf.ComputeAvgkWhmi(cars, 0, cy), trucks, mf.ComputeAvgkWhmi(trucks, 0, cy), cy)
-                                          : mf.ComputeAvgkWhmi(byFleet[f], 0, cy);
-                trg[f] = f == CARF ? (two ? carTarget : target) : f == TRKF ? (two ? trkTarget : target) : target;
+                kwh[f] = f == ALLF && two ? mf.Compute2FWAvgkWhMi(cars, kwh[CARF], trucks, kwh[TRKF], cy) : mf.ComputeAvgkWhmi(byFleet[f], 0, cy);
                 Summary.ssales[f, cy - 1, m, sid] = sales[f];
                 Summary.sTotCost[f, cy - 1, m, sid] = totCost[f];
                 Summary.sTechCost[f, cy - 1, m, sid] = sales[f] > 0 ? totCost[f] / sales[f] : 0;
@@ -276,10 +274,11 @@ namespace ClientUI
             v.TechPacks[k].Used = true;
         }
 
-        private static double Average(Model.Manufacturer mf, List<Model.Vehicle> all, List<Model.Vehicle> cars, List<Model.Vehicle> trucks, int cy, bool two)
+        // The maker's average: the combined fleet's, or the mile-weighted one of the car and truck averages.
+        private static double Average(Model.Manufacturer mf, List<Model.Vehicle> all, List<Model.Vehicle> cars, double carAvg,
+                                      List<Model.Vehicle> trucks, double trkAvg, int cy, bool two)
         {
-            if (!two) return mf.ComputeAvgCo2(all, 0, cy, "tt");
-            return mf.Compute2FWAvgCo2(cars, mf.ComputeAvgCo2(cars, 0, cy, "tt"), trucks, mf.ComputeAvgCo2(trucks, 0, cy, "tt"), cy);
+            return two ? mf.Compute2FWAvgCo2(cars, carAvg, trucks, trkAvg, cy) : mf.ComputeAvgCo2(all, 0, cy, "tt");
         }
 
         // Total technology cost of a fleet: each vehicle's sales times the average cost of its mix.
