@@ -398,8 +398,8 @@ namespace ClientUI
                 sstS.Items[0].Text = "Done.";
                 sstS.ForeColor = Color.Black;
             }
-            // The log opens only when exactly one scenario ran. scenarioPath and scenarioName
-            // still hold that scenario's values from the loop.
+            // The log opens only when exactly one scenario ran. scenarioName still holds that
+            // scenario's name from the loop, and scenarioPath its folder, moved or not.
             if (ids.Length == 2)
             {
                 DisplayLogFile();
@@ -924,6 +924,8 @@ namespace ClientUI
                     }
 
                     System.IO.Directory.Delete(FilepathList[i],true);
+                    // The run folder is gone, so scenarioPath follows the files to where they now are.
+                    scenarioPath = ScenarioOutputDirectory;
                 }
 
                 if (outputSummary.ToLower().Equals("y"))
