@@ -107,13 +107,12 @@ namespace ClientUI
 
             double carStart = mf.ComputeAvgCo2(cars, 0, cy, "tt"), trkStart = mf.ComputeAvgCo2(trucks, 0, cy, "tt");
             double start = Average(mf, all, cars, carStart, trucks, trkStart, cy, two);
-            double avg;
+            // The averages carry over from step to step; only applying a package changes them.
+            double carAvg = carStart, trkAvg = trkStart, avg = start;
             int step = 0;
             bool met;
             while (true)
             {
-                double carAvg = mf.ComputeAvgCo2(cars, 0, cy, "tt"), trkAvg = mf.ComputeAvgCo2(trucks, 0, cy, "tt");
-                avg = Average(mf, all, cars, carAvg, trucks, trkAvg, cy, two);
                 mf.IsTargetMet(avg, target);
                 // With two fleets, neither may stay more than the trading limit above its own target.
                 bool carOver = two && !mf.IsFleetLowLimMet(carAvg, carTarget + sc.tradeLimit);
@@ -141,17 +140,17 @@ namespace ClientUI
 
                 carAvg = mf.ComputeAvgCo2(cars, 0, cy, "tt");
                 trkAvg = mf.ComputeAvgCo2(trucks, 0, cy, "tt");
-                double mfrAvg = Average(mf, all, cars, carAvg, trucks, trkAvg, cy, two);
+                avg = Average(mf, all, cars, carAvg, trucks, trkAvg, cy, two);
                 double cost = TechCost(all, cy);
                 Model.StepResult sr = new Model.StepResult();
                 sr.step = step;
                 sr.target = target;
                 sr.fleetType = two ? v.fleetType : "A";
                 sr.Update(v);
-                sr.Add(sid, mfr, cy, sr.fleetType, target, carAvg, trkAvg, mfrAvg, cost);
+                sr.Add(sid, mfr, cy, sr.fleetType, target, carAvg, trkAvg, avg, cost);
                 if (settings.log_vehsteps == "y")
                     log.WriteLine("    step {0,3}  vehicle {1} {2}  package {3} at share {4:0.00}  CO2 {5:0.00} -> {6:0.00}  fleet average {7:0.00}",
-                        step, v.indexNo, v.model, v.TechPacks[k].packNo, v.TechPacks[k].Cap, co2Before, v.Co2t[k, SWT, 0], mfrAvg);
+                        step, v.indexNo, v.model, v.TechPacks[k].packNo, v.TechPacks[k].Cap, co2Before, v.Co2t[k, SWT, 0], avg);
                 vhSteps.Add(new object[] { cy, mfr, v.fleetType, step, v.indexNo, v.model, v.TechPacks[k].packNo, v.TechPacks[k].Cap, co2Before, v.Co2t[k, SWT, 0], v.TechPacks[k].TotCost });
             }
 
