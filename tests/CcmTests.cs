@@ -52,6 +52,8 @@ namespace Tests
             Directory.CreateDirectory(output);
             new CCMInterface().createRevisedMarketfile(9, input, output);
             Assert.Empty(Directory.GetFiles(output));
+            Assert.True(Persistent.Flags.Severe);
+            Assert.Contains("The revised market file of scenario 9 was not copied", File.ReadAllText(TraceLogger.l.FileName));
             new CCMInterface().createRevisedMarketfile(2, input, output);
             Assert.Equal(File.ReadAllBytes(input + "Market.xls"), File.ReadAllBytes(output + "Market.xls"));
         }

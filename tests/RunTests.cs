@@ -33,6 +33,20 @@ namespace Tests
         }
 
         [Fact]
+        public void ANumberThatPassesTheCharacterScreenButDoesNotParseHaltsTheScenario()
+        {
+            string input = Sample.Input();
+            Sample.SetCell(input + "Scenario.xls", "Scenarios", 2, 7, "2.5");
+            Sample.SetCell(input + "Scenario.xls", "Scenarios", 2, 8, "1.2.3");
+            string log = File.ReadAllText(Sample.Run(input, 2) + "Cars and Trucks.log");
+            Assert.Contains("Scenario halted by data errors", log);
+            Assert.True(Flags.Fatal);
+            string trace = File.ReadAllText(Common.TraceLogger.l.FileName);
+            Assert.Contains("variable(Cycles)  value:2.5: is not a number.", trace);
+            Assert.Contains("variable(TradeLimit)  value:1.2.3: is not a number.", trace);
+        }
+
+        [Fact]
         public void PackagesStopOnceTheTargetIsMet()
         {
             Sample.Run(Sample.Input(), 1);

@@ -130,7 +130,7 @@ namespace Model
 
             // Find the vehicle with the lowest TARF
             // acceptable tech packs and save its index
-            double mintar = topVTARF[1];
+            double mintar = topVTARF.Length > 1 ? topVTARF[1] : 0;
             int veh = -1;
             // The comparison uses <=, so on ties the last vehicle wins; veh stays -1 only if the
             // list holds nothing but the placeholder.
@@ -194,7 +194,7 @@ namespace Model
                 Vehicle vh = vehicles[i];
 
                 // Total of tech pack sales (Sales-share-fuel X sales-share-xlsx) up to and including the latest tech pack
-                int ntp = vh.TechPacks.Count - 1;
+                int ntp = vh.GetLastTechPack(vh.TechPacks);
                 // Only packs whose fuel matches fi count, each weighted by its share under the
                 // latest pack ntp. For example, sales of 1000 with a 0.3 share for a matching pack
                 // adds 300.

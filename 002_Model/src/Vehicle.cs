@@ -181,9 +181,7 @@ namespace Model
                 v.gdCo2t[no, SWT, USU] += v.gdCo2t[n, NEW, USU] * v.TechPackSFx[no, n];
                 v.crCo2t[no, SWT] += v.crCo2t[n, NEW] * v.TechPackSFx[no, n];
                 v.rfCo2t[no, SWT] += v.rfCo2t[n, NEW] * v.TechPackSFx[no, n];
-                // The total uses OEB[n] where the crCo2t accumulation above uses crCo2t, so Co2t
-                // is not the sum of the component sums.
-                v.Co2t[no, SWT, USU] += (v.tpCo2t[n, NEW, USU] + v.gdCo2t[n, NEW, USU] + v.OEB[n] + v.rfCo2t[n, NEW]) * v.TechPackSFx[no, n];
+                v.Co2t[no, SWT, USU] += (v.tpCo2t[n, NEW, USU] + v.gdCo2t[n, NEW, USU] + v.crCo2t[n, NEW] + v.rfCo2t[n, NEW]) * v.TechPackSFx[no, n];
                 // AvgCost weights EffCost, not TotCost, by the same shares.
                 v.TechPacks[no].AvgCost += v.TechPacks[n].EffCost * v.TechPackSFx[no, n];
             }

@@ -98,7 +98,7 @@ namespace DataAccess
 			//
 			// remove from table
 			//
-			string parms = "[Manufacturer] = '" + mfr + 
+			string parms = "[Manufacturer] = '" + mfr.Replace("'", "''") + 
 						   "' And [Cycle] = '" + cycle + 
 						   "' And [FleetType] = '" + fleetType + "'";
 			VGHGDS.CycleResultRow[] rowCycleResult = (VGHGDS.CycleResultRow[])DataHandler.dsVGHG.CycleResult.Select(parms);

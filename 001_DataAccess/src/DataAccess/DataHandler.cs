@@ -393,9 +393,10 @@ namespace DataAccess
 
             finally
             {
-                // Unlike the other loaders, this one removes the table even when the fill failed.
-                // If the table is absent, Remove throws from finally.
-                _dsVGHG.Tables.Remove("tempTable");
+                if (tempTable != null)
+                {
+                    _dsVGHG.Tables.Remove("tempTable");
+                }
                 conn.Close();
             }
         }
@@ -526,7 +527,10 @@ namespace DataAccess
 
             finally
             {
-                _dsVGHG.Tables.Remove("tempTable");
+                if (tempTable != null)
+                {
+                    _dsVGHG.Tables.Remove("tempTable");
+                }
                 conn.Close();
             }
         }
@@ -592,7 +596,10 @@ namespace DataAccess
 
             finally
             {
-                _dsVGHG.Tables.Remove("tempTable");
+                if (tempTable != null)
+                {
+                    _dsVGHG.Tables.Remove("tempTable");
+                }
                 conn.Close();
             }
         }
@@ -776,7 +783,10 @@ namespace DataAccess
             }
             finally
             {
-                _dsVGHG.Tables.Remove("FuelTemp");
+                if (tempTable != null)
+                {
+                    _dsVGHG.Tables.Remove("FuelTemp");
+                }
                 conn.Close();
             }
 

@@ -165,9 +165,7 @@ namespace DataAccess
         _price=x;
          
       }  else {
-        // For a null type this ToString call throws a NullReferenceException before the error is
-        // logged.
-        Common.TraceLogger.l.TraceError ("\r\tERROR: Unrecognized Fuel Type \"" +type.ToString()+"\" in GetByType\r");
+        Common.TraceLogger.l.TraceError ("\r\tERROR: Unrecognized Fuel Type \"" +type+"\" in GetByType\r");
         Persistent.Flags.Fatal= true;
       }
    }

@@ -110,14 +110,12 @@ namespace DataAccess
 			// manufacturers.
 			if (mfr.Length > 0)
 			{
-				// The text is inserted into the filter as is, so a quote in a name changes the
-				// expression.
-				parms += "And [Manufacturer]= '" + mfr + "'";
+				parms += "And [Manufacturer]= '" + mfr.Replace("'", "''") + "'";
 			}
 			// The fleet type "A" means all fleets, so no fleet filter is added.
 			if (fleetType != "A")
 			{
-				parms += "And [fleetType]= '" + fleetType + "'";	
+				parms += "And [fleetType]= '" + fleetType.Replace("'", "''") + "'";	
 			}
 			string sort = "[IndexNo] ASC";
 

@@ -1,3 +1,5 @@
+using System.Globalization;
+
 namespace DataAccess
 {
 
@@ -19,10 +21,12 @@ namespace DataAccess
                   { model="Null";            }
       else if (!isNumber(value))
                   { model="Text";            }
-      // Only strings that pass isNumber reach double.Parse, but isNumber lets through some strings
-      // double.Parse rejects (for example "1.2.3" or "1 2"), so a FormatException can still escape
-      // here whatever ErrResp is.
-      if (model.Equals("Number"))  return double.Parse(value);
+      // isNumber lets through some strings that are still no number (for example "1.2.3" or
+      // "1 2"); those take the same error response as text.
+      double d= 0;
+      if (model.Equals("Number") && !double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
+                  { model="Text";            }
+      if (model.Equals("Number"))  return d;
       string v= value;
       if(model=="Null") v= "(null)";
       // The "(null)" marker keeps blank and whitespace-only inputs visible in the log line, where
@@ -57,9 +61,12 @@ namespace DataAccess
                   { model="Null";            }
       else if (!isNumber(value))
                   { model="Text";            }
-      // Same gate as ParseDbl, but int.Parse also rejects any decimal point or exponent that
-      // isNumber accepts, so "2.5" or "1E5" throw here.
-      if (model.Equals("Number"))  return int.Parse(value);
+      // Same gate as ParseDbl, but a decimal point, exponent or out-of-range value that isNumber
+      // accepts, such as "2.5" or "1E5", also takes the error response.
+      int n= 0;
+      if (model.Equals("Number") && !int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out n))
+                  { model="Text";            }
+      if (model.Equals("Number"))  return n;
       string v= value;
       if(model=="Null") v= "(null)";
       string s= fName+"  variable("+vName+")  value:"+v+": is not a number.";

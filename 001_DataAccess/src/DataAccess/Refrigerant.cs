@@ -61,13 +61,13 @@ namespace DataAccess
             }
         }
         /// <summary>
-        /// Writes the current type and GWP as a new row; GWP is stored as text using the current
-        /// culture's default format.
+        /// Writes the current type and GWP as a new row; GWP is stored as text with a point for
+        /// the decimals, as ParseDbl reads it.
         /// </summary>
         public void Add()
         {
             VGHGDS ds = DataHandler.dsVGHG;
-            ds.Refrigerant.AddRefrigerantRow(type, GWP.ToString());
+            ds.Refrigerant.AddRefrigerantRow(type, GWP.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
 
         public string type

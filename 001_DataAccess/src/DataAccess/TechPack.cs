@@ -164,9 +164,10 @@ namespace DataAccess
             // return false.
             if (nNum == sLen) return false;
             if (wSC == sLen) return false;
-            // At most two signs or points in total are allowed, so "-1.5" passes but "1.2.3"
-            // fails.
+            // At most two signs or points in total, and one point, are allowed, so "-1.5" passes
+            // but "1.2.3" fails.
             if (wSC - nNum > 2) return false;
+            if (s.IndexOf('.') != s.LastIndexOf('.')) return false;
 
             return true;
         }

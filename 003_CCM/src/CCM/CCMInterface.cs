@@ -187,9 +187,10 @@ namespace CCM
                 IOManager.CopyFile(sInputFile, sOutputFile);
 
             }
-            catch (Exception)
+            catch (Exception e)
             {
-
+                TraceLogger.l.TraceError("\tERROR: The revised market file of scenario " + scenario_id + " was not copied: " + e.Message);
+                Persistent.Flags.Severe = true;
                 return;
             }
 

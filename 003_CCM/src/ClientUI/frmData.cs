@@ -25,6 +25,10 @@ namespace ClientUI
         private string scenarioPath;
         private string scenarioFile = "";
         private string scenarioName = "";
+        /// <summary>
+        /// Set by BuildDataSet: true only when every file of the scenario loaded.
+        /// </summary>
+        private bool scenarioLoaded;
         private DataSet SummaryOutputDataSet;
         /// <summary>
         /// Rebuilt on every run and kept in step with ScenarioNameList.
@@ -182,7 +186,7 @@ namespace ClientUI
                 grdS.DataSource = DataHandler.dsVGHG.Scenario;
                 grdV.DataSource = DataHandler.dsVGHG.Vehicle;
                 // Runs after binding because the columns it indexes come from the bound tables. It
-                // also selects row 0, so each grid needs at least one row.
+                // also selects row 0 of each grid that has one.
                 ConfigureGrids();
                 grdT.DataSource = DataHandler.dsVGHG.TechPack;
                 ConfigureGrid();
@@ -216,7 +220,6 @@ namespace ClientUI
             // Load the style sheet.  	
             try
             {
-                // Only a missing stylesheet produces a message.
                 xslt.Load(xslFile);
 
                 // Transform the file.  	
@@ -226,8 +229,9 @@ namespace ClientUI
             {
                 MessageBox.Show(xslFile + " was not found!", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            catch (XsltException)
+            catch (XsltException xe)
             {
+                MessageBox.Show(xe.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -290,6 +294,14 @@ namespace ClientUI
                     sstS.Items[0].Text = "Processing scenario " + System.Convert.ToString(x) + " / " + System.Convert.ToString(ids.Length - 1);
                     Application.DoEvents();
                     BuildDataSet(scenarioFile, ids[x]);
+                    // A scenario whose files did not all load is not run, and no folder is
+                    // cleared for it.
+                    if (!scenarioLoaded)
+                    {
+                        Flags.Fatal = true;
+                        TraceLogger.l.TraceError("Scenario " + ids[x] + " was not run: its input files did not load.");
+                        break;
+                    }
                     Global.sw.Start("15 - Total for scenario: " + scenarioName);
 
                     //Setup the scenario output directory.
@@ -489,6 +501,7 @@ namespace ClientUI
         {
             //clear the data set
             DataAccess.DataHandler.dsVGHG.Clear();
+            scenarioLoaded = false;
 
             DataHandler dh = new DataHandler();
 
@@ -635,6 +648,7 @@ namespace ClientUI
                     {
                         dh.LoadTechPackTable(filePath, j);
                     }
+                    scenarioLoaded = true;
                 }
                 else
                 {
@@ -685,7 +699,7 @@ namespace ClientUI
                 grdS.Columns[i].Visible = true;
             }
 
-            grdS.Rows[0].Selected = true;
+            if (grdS.Rows.Count > 0) grdS.Rows[0].Selected = true;
 
             //Vehicles
             this.grdV.ColumnHeadersDefaultCellStyle = dgvsS;
@@ -720,7 +734,7 @@ namespace ClientUI
 
             grdV.Columns[7].Visible = false;
             grdV.Columns[17].Visible = true;
-            grdV.Rows[0].Selected = true;
+            if (grdV.Rows.Count > 0) grdV.Rows[0].Selected = true;
         }
 
         private void ConfigureGrid()
@@ -739,7 +753,7 @@ namespace ClientUI
             }
 
             // Columns 5–12 are right-aligned and 0–9 are shown except 3, so the tech pack table
-            // needs at least 13 columns and one row.
+            // needs at least 13 columns.
             for (i = 5; i < 13; i++)
             {
                 grdT.Columns[i].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
@@ -753,7 +767,7 @@ namespace ClientUI
 
             grdT.Columns[3].Visible = false;
 
-            grdT.Rows[0].Selected = true;
+            if (grdT.Rows.Count > 0) grdT.Rows[0].Selected = true;
 
         }
 
@@ -942,12 +956,13 @@ namespace ClientUI
                         FF.Delete();
                     
                 }
-                // Reached only when every copy succeeded. An exception stops copying at that point
-                // and leaves the bar below 100.
+                // Reached only when every copy succeeded. An exception stops copying at that point,
+                // leaves the bar below 100 and is shown.
                 progressBar.Value = 100;
             }
-             catch (Exception)
+             catch (Exception e)
              {
+                MessageBox.Show("Copying the results to " + outputDirectory + " failed: " + e.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
              }
         }
 
