@@ -53,64 +53,63 @@ namespace Model
         public void GetById(int id, int cy, int lv)
         {
             base.GetById(id);
-            if (!(lv > 1))
+            if (lv <= 1)
                 return;
             TechPack techPack = new TechPack();
-            int packCountForCycleAndTypeNo = techPack.GetPackCountForCycleAndTypeNo(cy, base.typeNo);
+            int packCount = techPack.GetPackCountForCycleAndTypeNo(cy, base.typeNo);
             // A count of zero or less only raises a warning. The arrays still get row 0, so the
             // base vehicle stays usable.
-            if (packCountForCycleAndTypeNo <= 0)
+            if (packCount <= 0)
                 Persistent.Flags.Warning = true;
-            int numberOfFuels = this._fuel.Count;
-            int fuelIndex = this._fuel.GetIndex(base.fuelTyper);
-            this.tpCo2t = new double[packCountForCycleAndTypeNo + 1, 6, numberOfFuels + 1];
-            this.kWhMi = new double[packCountForCycleAndTypeNo + 1, 6, numberOfFuels + 1];
-            this.gdCo2t = new double[packCountForCycleAndTypeNo + 1, 6, numberOfFuels + 1];
-            this.crCo2t = new double[packCountForCycleAndTypeNo + 1, 6];
-            this.rfCo2t = new double[packCountForCycleAndTypeNo + 1, 6];
-            this.Step = new int[packCountForCycleAndTypeNo + 1];
-            this.fbSales = new double[numberOfFuels + 1];
-            this.fbShare = new double[numberOfFuels + 1];
-            this.fbCost = new double[numberOfFuels + 1];
-            this.fbTotCost = new double[numberOfFuels + 1];
-            this.fbkwhMi = new double[numberOfFuels + 1];
-            this.fbtpCo2 = new double[numberOfFuels + 1];
-            this.fbcrCo2 = new double[numberOfFuels + 1];
-            this.fbgdCo2 = new double[numberOfFuels + 1];
-            this.fbrfCo2 = new double[numberOfFuels + 1];
-            this.fbtotCo2 = new double[numberOfFuels + 1];
-            this.Co2t = new double[packCountForCycleAndTypeNo + 1, 6, numberOfFuels + 1];
-            this.refrigType = new string[packCountForCycleAndTypeNo + 1];
-            this.fuelType = new string[packCountForCycleAndTypeNo + 1];
-            this.Sales = new double[packCountForCycleAndTypeNo + 1];
-            this.refrigType[0] = base.refrigTyper;
-            // Row 0 copies the base value into both slot 2 and slot 5. This way ApplyTechPack,
-            // which reads slot 2, and the result rows, which read slot 5, see the same base.
-            this.tpCo2t[0, 5, 0] = this.tpCo2t[0, 2, 0] = base.tpCo2r;
-            this.gdCo2t[0, 5, 0] = this.gdCo2t[0, 2, 0] = 0.0;
-            this.crCo2t[0, 5] = this.crCo2t[0, 2] = 0.0;
-            this.rfCo2t[0, 5] = this.rfCo2t[0, 2] = 0.0;
-            this.Co2t[0, 5, 0] = this.Co2t[0, 2, 0] = this.tpCo2t[0, 5, 0] + this.gdCo2t[0, 5, 0] + this.crCo2t[0, 5] + this.rfCo2t[0, 5];
-            this.fuelType[0] = base.fuelTyper;
+            int fuelCount = _fuel.Count;
+            tpCo2t = new double[packCount + 1, 6, fuelCount + 1];
+            kWhMi = new double[packCount + 1, 6, fuelCount + 1];
+            gdCo2t = new double[packCount + 1, 6, fuelCount + 1];
+            crCo2t = new double[packCount + 1, 6];
+            rfCo2t = new double[packCount + 1, 6];
+            Step = new int[packCount + 1];
+            fbSales = new double[fuelCount + 1];
+            fbShare = new double[fuelCount + 1];
+            fbCost = new double[fuelCount + 1];
+            fbTotCost = new double[fuelCount + 1];
+            fbkwhMi = new double[fuelCount + 1];
+            fbtpCo2 = new double[fuelCount + 1];
+            fbcrCo2 = new double[fuelCount + 1];
+            fbgdCo2 = new double[fuelCount + 1];
+            fbrfCo2 = new double[fuelCount + 1];
+            fbtotCo2 = new double[fuelCount + 1];
+            Co2t = new double[packCount + 1, 6, fuelCount + 1];
+            refrigType = new string[packCount + 1];
+            fuelType = new string[packCount + 1];
+            Sales = new double[packCount + 1];
+            refrigType[0] = base.refrigTyper;
+            // Row 0 copies the base value into both the NEW and the SWT slot. This way
+            // ApplyTechPack, which reads NEW, and the result rows, which read SWT, see the same base.
+            tpCo2t[0, SWT, USU] = tpCo2t[0, NEW, USU] = base.tpCo2r;
+            gdCo2t[0, SWT, USU] = gdCo2t[0, NEW, USU] = 0.0;
+            crCo2t[0, SWT] = crCo2t[0, NEW] = 0.0;
+            rfCo2t[0, SWT] = rfCo2t[0, NEW] = 0.0;
+            Co2t[0, SWT, USU] = Co2t[0, NEW, USU] = tpCo2t[0, SWT, USU] + gdCo2t[0, SWT, USU] + crCo2t[0, SWT] + rfCo2t[0, SWT];
+            fuelType[0] = base.fuelTyper;
             // The base vehicle gives itself full weight. Row 0 of ApplyTechPack then reproduces
             // its own values.
-            this.TechPackSFx[0, 0] = 1.0;
+            TechPackSFx[0, 0] = 1.0;
             // Adds one entry more than the pack count so list positions line up with the array
             // rows. Entry 0 stands for the base vehicle.
-            for (int techPackIndex = 0; techPackIndex <= packCountForCycleAndTypeNo; ++techPackIndex)
-                this.TechPacks.Add(new TechPack());
-            this.TechPacks[0].fuelType = base.fuelTyper;
-            this.fuel.GetByType(base.fuelTyper);
+            for (int k = 0; k <= packCount; k++)
+                TechPacks.Add(new TechPack());
+            TechPacks[0].fuelType = base.fuelTyper;
+            fuel.GetByType(base.fuelTyper);
             VehicleUse vu = new VehicleUse();
-            this.VMT = new double[vu.carVMT.Length];
+            VMT = new double[vu.carVMT.Length];
             // Index 0 is never filled and stays 0. Fleet types other than C or T leave the whole
             // VMT array at zero.
-            for (int index = 1; index < this.VMT.Length; ++index)
+            for (int i = 1; i < VMT.Length; i++)
             {
                 if (base.fleetType == "C")
-                    this.VMT[index] = vu.carVMT[index];
+                    VMT[i] = vu.carVMT[i];
                 else if (base.fleetType == "T")
-                    this.VMT[index] = vu.truckVMT[index];
+                    VMT[i] = vu.truckVMT[i];
             }
         }
 
