@@ -150,7 +150,7 @@ namespace Model
         /// <returns></returns>
         public bool AreAllPacksUsed(List<Vehicle> vehicles)
         {
-            bool allUsed = true;;                                 // assume all are used
+            bool allUsed = true;                                 // assume all are used
             // An empty list (placeholder only) counts as all used.
             for (int i = 1; i < vehicles.Count; i++)
             {
@@ -237,7 +237,7 @@ namespace Model
                     }
                     else
                     {
-                        totalSales[fi] += vehicles[i].cycleSales[cy] * vu.totTruckVMT * vehicles[i].TechPackSFx[maxTechPack, k]; ;
+                        totalSales[fi] += vehicles[i].cycleSales[cy] * vu.totTruckVMT * vehicles[i].TechPackSFx[maxTechPack, k];
                     }
                 }
             }
@@ -276,28 +276,28 @@ namespace Model
                 // CO2 for most recent year
                 Vehicle vh = vehicles[i];
                 int k = vh.GetLastTechPack(vh.TechPacks);
-                // The fifth column of the CO2 arrays holds the value this average uses; cr and rf
+                // The SWT column of the CO2 arrays holds the value this average uses; cr and rf
                 // have no fuel dimension. An unknown flag leaves sumCo2 at its last value, while
                 // its sales are still added to the weight.
                 if (co2Flag.Equals("tt"))
                 {
-                    sumCo2 = vh.cycleSales[cy] * vh.Co2t[k, 5, fi];
+                    sumCo2 = vh.cycleSales[cy] * vh.Co2t[k, SWT, fi];
                 }
                 else if (co2Flag.Equals("tp"))
                 {
-                    sumCo2 = vh.cycleSales[cy] * vh.tpCo2t[k, 5, fi];
+                    sumCo2 = vh.cycleSales[cy] * vh.tpCo2t[k, SWT, fi];
                 }
                 else if (co2Flag.Equals("gd"))
                 {
-                    sumCo2 = vh.cycleSales[cy] * vh.gdCo2t[k, 5, fi];
+                    sumCo2 = vh.cycleSales[cy] * vh.gdCo2t[k, SWT, fi];
                 }
                 else if (co2Flag.Equals("cr"))
                 {
-                    sumCo2 = vh.cycleSales[cy] * vh.crCo2t[k, 5];
+                    sumCo2 = vh.cycleSales[cy] * vh.crCo2t[k, SWT];
                 }
                 else if (co2Flag.Equals("rf"))
                 {
-                    sumCo2 = vh.cycleSales[cy] * vh.rfCo2t[k, 5];
+                    sumCo2 = vh.cycleSales[cy] * vh.rfCo2t[k, SWT];
                 }
 
                 sumSo += vh.cycleSales[cy];
@@ -335,7 +335,7 @@ namespace Model
                 int k = vh.GetLastTechPack(vh.TechPacks);
 
                 sumCo2 = 0.0;
-                sumCo2 = vh.cycleSales[cy] * vh.kWhMi[k, 5, fi];
+                sumCo2 = vh.cycleSales[cy] * vh.kWhMi[k, SWT, fi];
 
                 sumSo += vh.cycleSales[cy];
                 sumCo2t += sumCo2;
@@ -366,7 +366,7 @@ namespace Model
                 Vehicle vh = vehicles[i];
                 sumSo += vh.cycleSales[cy];
                 int k = vh.GetLastTechPack(vh.TechPacks);
-                sumCo2t += vh.cycleSales[cy] * vh.Co2t[k, 5, 0];    // using the total Co2 (fuel = 0)
+                sumCo2t += vh.cycleSales[cy] * vh.Co2t[k, SWT, 0];    // using the total Co2 (fuel = 0)
  
             }
 
@@ -375,7 +375,7 @@ namespace Model
             // dCo2 is the drop in CO2 when moving from the previous pack to the latest one.
             int prevTechPackp = v.GetPrevTechPack(lastTechPackp, v.TechPacks);
             double dCo2 = 0.0;
-            dCo2 =  v.Co2t[prevTechPackp, 5, 0] - v.Co2t[lastTechPackp, 5, 0];
+            dCo2 =  v.Co2t[prevTechPackp, SWT, 0] - v.Co2t[lastTechPackp, SWT, 0];
 
             // Finally compute the adjusted SO2avg
             if (sumSo > 0)
@@ -412,7 +412,7 @@ namespace Model
             int lastTechPackp = v.GetLastTechPack(v.TechPacks);
             int prevTechPackp = v.GetPrevTechPack(lastTechPackp, v.TechPacks);
             // The same step-back idea applied to kWh/mi for one fuel; zero total sales returns 0.
-            double dkWhMi = v.kWhMi[prevTechPackp, 5, fi] - v.kWhMi[lastTechPackp, 5, fi];
+            double dkWhMi = v.kWhMi[prevTechPackp, SWT, fi] - v.kWhMi[lastTechPackp, SWT, fi];
             
             // Finally compute the adjusted kWhMiavg
             if (sumSo > 0)
@@ -572,7 +572,7 @@ namespace Model
                 {
                     Vehicle vh = vehicles[u];
                     int k = vh.GetLastTechPack(vh.TechPacks);
-                    Nuum += vehicles[u].cycleSales[cy] * vehicles[u].Co2t[k, 5, 0];     // using the total Co2 (fuel = 0)
+                    Nuum += vehicles[u].cycleSales[cy] * vehicles[u].Co2t[k, SWT, 0];     // using the total Co2 (fuel = 0)
                 }
 
                 // Sales of all vehicles, including lv, go into Sele, while only the others go into
@@ -614,7 +614,7 @@ namespace Model
             int u = lv.GetPrevTechPack(np, lv.TechPacks);      // index of previous tech pack
             // Co2avg row 2 minus row 1 is the change in average; it is scaled back to lv's sales
             // and added to its previous pack CO2. lv sales of zero divide by zero.
-            NewCo2avg = ((Co2avg[2, fi] - Co2avg[1, fi]) * Sele + lv.Co2t[u, 5, fi] * lv.cycleSales[cy]) / lv.cycleSales[cy];
+            NewCo2avg = ((Co2avg[2, fi] - Co2avg[1, fi]) * Sele + lv.Co2t[u, SWT, fi] * lv.cycleSales[cy]) / lv.cycleSales[cy];
 
             return NewCo2avg;
         }

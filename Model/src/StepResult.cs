@@ -1,6 +1,6 @@
 namespace Model {
     /// <summary>
-    /// Copies one vehicle's state after its latest tech pack into a result row. Index 5 of the
+    /// Copies one vehicle's state after its latest tech pack into a result row. Slot SWT of the
     /// second dimension and fuel slot 0 give the weighted values.
     /// </summary>
     public class StepResult: DataAccess.StepResult
@@ -23,10 +23,10 @@ namespace Model {
             int n = v.GetLastTechPack(v.TechPacks);
             int o = v.GetPrevTechPack(n, v.TechPacks);
             base.indexNo = v.indexNo;
-            base.Co2o = v.Co2t[o, 5, 0];
-            base.ECo = v.kWhMi[o, 5, 0];
-            base.Co2n = v.Co2t[n, 5, 0];
-            base.ECn = v.kWhMi[n, 5, 0];
+            base.Co2o = v.Co2t[o, SWT, 0];
+            base.ECo = v.kWhMi[o, SWT, 0];
+            base.Co2n = v.Co2t[n, SWT, 0];
+            base.ECn = v.kWhMi[n, SWT, 0];
             base.techPackNo = n;
             base.techPackSales = v.Sales[n];
             base.techPackCost = v.TechPacks[n].TotCost;
