@@ -294,7 +294,7 @@ namespace Model
                                  because in the case where FPj is very very very much to the left on the FP curve, 
                                  this number tends to zero, which leads to the "divide by zero" run-time error." 
                         */
-                        invWhMitarg = (double)System.Math.Exp((xj - c) / d);
+                        invWhMitarg = System.Math.Exp((xj - c) / d);
                         // The logistic weight e/(1+e) lies in 0..1 and moves each target between
                         // phi and phi+delta as footprint rises, centred at c with width d.
                         invWhMitarg = invWhMitarg / (1 + invWhMitarg);
@@ -313,7 +313,7 @@ namespace Model
                         S = vehicles[i].cycleSales[cy];
                         double xj = vehicles[i].footPrint,
                                invWhMitarg;
-                        invWhMitarg = (double)System.Math.Exp((xj - c) / d);
+                        invWhMitarg = System.Math.Exp((xj - c) / d);
                         invWhMitarg = invWhMitarg / (1 + invWhMitarg);
                         num = num + S * (phiGHG + deltaGHG * invWhMitarg);
                    }

@@ -39,27 +39,27 @@ namespace Model
             fuel2.GetByType(fuelt);
             double Hn = fuel2.CD;
 
-            // 3.6666... is 44/12, the CO2-to-carbon mass ratio used to turn CO2 into fuel use.
-            const double Y = 3.6666666666666665;
+            // 44/12 is the CO2-to-carbon mass ratio used to turn CO2 into fuel use.
+            const double Y = 44.0 / 12.0;
 
             // formulate fuel effeciency constraints
             double dFCo = 0;
             if (Ho > 0)
             {
-                dFCo = (double)(tpCo2o + crCo2o) / (Ho * Y);
+                dFCo = (tpCo2o + crCo2o) / (Ho * Y);
             }
 
             double dFCn = 0;
             if (Hn > 0 && fuelt != "EL")
             {
-                dFCn = (double)(tpCo2n + crCo2n) / (Hn * Y);
+                dFCn = (tpCo2n + crCo2n) / (Hn * Y);
             }
 
             // For electric or no-carbon new fuels, the old fuel's carbon density converts the new
             // CO2.
             if ((Hn == 0 || fuelt == "EL") && Ho > 0)
             {
-                dFCn = (double)(tpCo2n + crCo2n) / (Ho * Y);
+                dFCn = (tpCo2n + crCo2n) / (Ho * Y);
             }
 
             double dp = 0.0, np = 0.0, dpE = 0.0, npE = 0.0;
@@ -106,7 +106,7 @@ namespace Model
                         y = r * (1 - econ.gap) / dCo2xt;
                     else
                         y = 0;
-                    tarf = (double)y * 1000;
+                    tarf = y * 1000;
 
                     break;
                 case 3:
@@ -114,7 +114,7 @@ namespace Model
                         y = r / dCo2xt;
                     else
                         y = 0;
-                    tarf = (double)y * 1000;
+                    tarf = y * 1000;
                     break;
             }
 
@@ -150,19 +150,19 @@ namespace Model
             double Hn = fuel2.ED;
             double Hnc = fuel2.CD;
 
-            const double Y = 3.6666666666666665;
+            const double Y = 44.0 / 12.0;
 
             // formulate fuel effeciency constraints
             double dFCo = 0;
             if (Hoc > 0)
-                dFCo = (double)tpCo2o / (Hoc * Y);
+                dFCo = tpCo2o / (Hoc * Y);
 
             double dFCn = 0;
             if (Hnc > 0 && fuelt != "EL")
-                dFCn = (double)tpCo2n / (Hnc * Y);
+                dFCn = tpCo2n / (Hnc * Y);
 
             if ((Hnc == 0 || fuelt == "EL") && Hoc > 0)
-                dFCn = (double)tpCo2n / (Hoc * Y);
+                dFCn = tpCo2n / (Hoc * Y);
 
             double dpE = 0;
             double npE = 0;

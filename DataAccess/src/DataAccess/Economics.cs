@@ -57,14 +57,14 @@ namespace DataAccess
                 {
                     // A mid-year discount factor rounded to 6 places, (1 + r/2) / (1 + r)^i.
                     // Example: rate 0.07, i = 1 gives 1.035 / 1.07 = 0.967290.
-                    _DRx[i] = (double)(Math.Round(((1.0 + 0.5 * rate) / Math.Pow(1.0 + rate, (double)i)), 6));
+                    _DRx[i] = Math.Round((1.0 + 0.5 * rate) / Math.Pow(1.0 + rate, i), 6);
                 }
                 // The manufacturer table discounts at the rate net of the cost increase rate, so
                 // incrRate equal to rate makes every factor 1.
                 double dcmRate = rate - incrRate;
                 for (int i = 1; i < DRc.Length; i++)
                 {
-                    _DRc[i] = (double)(Math.Round(((1.0 + 0.5 * dcmRate) / Math.Pow(1.0 + dcmRate, (double)i)), 6));
+                    _DRc[i] = Math.Round((1.0 + 0.5 * dcmRate) / Math.Pow(1.0 + dcmRate, i), 6);
                 }
             }
         }
