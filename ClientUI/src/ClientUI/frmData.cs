@@ -112,7 +112,7 @@ namespace ClientUI
             string algTechPacksfx = Properties.Settings.Default.log_techpacksfx;
             string algTechPackSales = Properties.Settings.Default.log_techpacksales;
             string algCycleResults = Properties.Settings.Default.log_cycleresults;
-            string algSumamryResults = Properties.Settings.Default.summary_output_results;
+            string algSummaryResults = Properties.Settings.Default.summary_output_results;
             string algArrayValues = Properties.Settings.Default.log_ArrayValues;
             string algResults = Properties.Settings.Default.log_results;
             string algVHfinal = Properties.Settings.Default.log_vhfinal;
@@ -132,7 +132,7 @@ namespace ClientUI
             if (algCycleResults.ToLower().Equals("y")) logCycleResults.Checked = true;
             else logCycleResults.Checked = false;
 
-            if (algSumamryResults.ToLower().Equals("y")) summaryOutputResultsMenuItem.Checked = true;
+            if (algSummaryResults.ToLower().Equals("y")) summaryOutputResultsMenuItem.Checked = true;
             else summaryOutputResultsMenuItem.Checked = false;
 
             if (algArrayValues.ToLower().Equals("y")) ArrayValueMenuItem.Checked = true;
@@ -203,7 +203,7 @@ namespace ClientUI
                     picRun.Enabled = false;
                 }
                 this.Cursor = Cursors.Default;
-                scenarioFileValue.Text = scenarioFile.ToString();
+                scenarioFileValue.Text = scenarioFile;
             }
         }
 
@@ -268,7 +268,7 @@ namespace ClientUI
 
             // Held as a float so updateProgressBar divides without integer truncation. It counts
             // ids[0] too, so the run phase reaches exactly 50 on the last scenario.
-            numberOfScenarios = float.Parse(ids.Length.ToString());
+            numberOfScenarios = ids.Length;
 
             CCM.CCMInterface ccm = new CCM.CCMInterface();
             ccm.setmaxIterations(0);
@@ -335,7 +335,7 @@ namespace ClientUI
 
                 // Passing x + 1 makes the last scenario report ids.Length / numberOfScenarios = 1,
                 // which is 50 on the bar.
-                updateProgressBar(float.Parse(x.ToString()) + 1);
+                updateProgressBar(x + 1);
 
             }
 
@@ -349,12 +349,12 @@ namespace ClientUI
 
             // A trailing backslash is added so the comparison below can match outputPath, which
             // ends with one.
-            string outputDirectory = Properties.Settings.Default.OutputDirectory.ToString() + @"\";
+            string outputDirectory = Properties.Settings.Default.OutputDirectory + @"\";
 
             // Files are moved only when the saved output directory differs, ignoring case, from
             // both ".\output\" and the folder under the startup path. Otherwise results stay where
             // they were written and the bar goes straight to 100.
-            if (!outputDirectory.ToLower().Equals(@".\output\") && !outputDirectory.ToLower().Equals(outputPath.ToString().ToLower()))
+            if (!outputDirectory.ToLower().Equals(@".\output\") && !outputDirectory.ToLower().Equals(outputPath.ToLower()))
             {
                 copyFilesToOutputDirectory();
             }
@@ -775,15 +775,15 @@ namespace ClientUI
         {
             FolderBrowserDialog fbd = new FolderBrowserDialog();
 
-            fbd.SelectedPath = Properties.Settings.Default.OutputDirectory.ToString();
+            fbd.SelectedPath = Properties.Settings.Default.OutputDirectory;
 
             if (fbd.ShowDialog() == DialogResult.OK)
             {
-                Console.WriteLine(Properties.Settings.Default.OutputDirectory.ToString());
+                Console.WriteLine(Properties.Settings.Default.OutputDirectory);
                 // The chosen folder is saved immediately and is used by the next run's copy step.
-                Properties.Settings.Default.OutputDirectory = fbd.SelectedPath.ToString();
+                Properties.Settings.Default.OutputDirectory = fbd.SelectedPath;
                 Properties.Settings.Default.Save();
-                outputDirectoryValue.Text = Properties.Settings.Default.OutputDirectory.ToString();
+                outputDirectoryValue.Text = Properties.Settings.Default.OutputDirectory;
             }
         }
 
@@ -843,7 +843,7 @@ namespace ClientUI
         private void GenerateSummaryOutputResultsFile()
         {
             string outputSummary = Properties.Settings.Default.summary_output_results;            
-            string outputDirectory = Properties.Settings.Default.OutputDirectory.ToString() + @"\";
+            string outputDirectory = Properties.Settings.Default.OutputDirectory + @"\";
             if (outputSummary.ToLower().Equals("y"))
             {
                 
@@ -886,7 +886,7 @@ namespace ClientUI
 
         private void copyFilesToOutputDirectory()
         {
-             string outputDirectory = Properties.Settings.Default.OutputDirectory.ToString();
+             string outputDirectory = Properties.Settings.Default.OutputDirectory;
              string outputSummary = Properties.Settings.Default.summary_output_results;
         
               try
@@ -900,7 +900,7 @@ namespace ClientUI
 
                 for (i = 0; i < FilepathList.Count; i++)
                 {
-                    updateProgressBar(float.Parse(i.ToString()) + 1);
+                    updateProgressBar(i + 1);
                     string s = Convert.ToString(i + 1);
                     string st = Convert.ToString(FilepathList.Count);
                     sstS.Items[0].Text = "Copying scenario " + s + "/" + st;
