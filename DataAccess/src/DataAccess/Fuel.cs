@@ -113,12 +113,12 @@ namespace DataAccess
         // The CAFE factor uses the IGNORE default, so a bad or blank cell silently becomes 0.
         _CAFEEqvx=   PM.ParseDbl(row.CAFEEquivFactor);
 
-        double   Inflation, RealOne;
+        double   Price21to30, Price31to40;
         // Years 21 to 30 are a flat 1.005 times the year-20 price, not compounded each year. For
         // example, 3.00 in year 20 gives 3.015 for every one of those years.
-        Inflation=  PM.ParseDbl(row.PriceYear20,"Fuel.xls","PriceYear20",ParseMethods.ErrorResp.HALT) * 1.005;
+        Price21to30=  PM.ParseDbl(row.PriceYear20,"Fuel.xls","PriceYear20",ParseMethods.ErrorResp.HALT) * 1.005;
         // Years 31 to 40 are a flat 1.01 times the year-20 price. For example, 3.00 gives 3.03.
-        RealOne=    PM.ParseDbl(row.PriceYear20,"Fuel.xls","PriceYear20",ParseMethods.ErrorResp.HALT) * 1.01;
+        Price31to40=    PM.ParseDbl(row.PriceYear20,"Fuel.xls","PriceYear20",ParseMethods.ErrorResp.HALT) * 1.01;
         // The array has 41 slots so the model year can index it directly. Slot 0 is never set and
         // stays 0.
         double[] x  =new double[41];
@@ -142,26 +142,26 @@ namespace DataAccess
         x[18] = PM.ParseDbl(row.PriceYear18,"Fuel.xls","PriceYear18",ParseMethods.ErrorResp.HALT);
         x[19] = PM.ParseDbl(row.PriceYear19,"Fuel.xls","PriceYear19",ParseMethods.ErrorResp.HALT);
         x[20] = PM.ParseDbl(row.PriceYear20,"Fuel.xls","PriceYear20",ParseMethods.ErrorResp.HALT);
-        x[21]= Inflation;
-        x[22]= Inflation;
-        x[23]= Inflation;
-        x[24]= Inflation;
-        x[25]= Inflation;
-        x[26]= Inflation;
-        x[27]= Inflation;
-        x[28]= Inflation;
-        x[29]= Inflation;
-        x[30]= Inflation;
-        x[31]= RealOne;
-        x[32]= RealOne;
-        x[33]= RealOne;
-        x[34]= RealOne;
-        x[35]= RealOne;
-        x[36]= RealOne;
-        x[37]= RealOne;
-        x[38]= RealOne;
-        x[39]= RealOne;
-        x[40]= RealOne;
+        x[21]= Price21to30;
+        x[22]= Price21to30;
+        x[23]= Price21to30;
+        x[24]= Price21to30;
+        x[25]= Price21to30;
+        x[26]= Price21to30;
+        x[27]= Price21to30;
+        x[28]= Price21to30;
+        x[29]= Price21to30;
+        x[30]= Price21to30;
+        x[31]= Price31to40;
+        x[32]= Price31to40;
+        x[33]= Price31to40;
+        x[34]= Price31to40;
+        x[35]= Price31to40;
+        x[36]= Price31to40;
+        x[37]= Price31to40;
+        x[38]= Price31to40;
+        x[39]= Price31to40;
+        x[40]= Price31to40;
         _price=x;
          
       }  else {
