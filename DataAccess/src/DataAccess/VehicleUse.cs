@@ -26,9 +26,9 @@ namespace DataAccess
             foreach (VGHGDS.VehicleUseRow r in vur)
             {
                 double vmt = 0;
-                double sales = 0;
+                double survival = 0;
                 double tvmt = 0;
-                double tsales = 0;
+                double tsurvival = 0;
                 // A null row is skipped without advancing i, which would leave a trailing zero
                 // slot; blank cells parse as 0.
                 if (r != null)
@@ -38,13 +38,13 @@ namespace DataAccess
                     if (!string.IsNullOrEmpty(r.TruckVMT))
                         tvmt = pm.ParseDbl(r.TruckVMT, "Reference.xls", "TruckVMT", ParseMethods.ErrorResp.HALT, 0);
                     if (!string.IsNullOrEmpty(r.CarSVR))
-                        sales = pm.ParseDbl(r.CarSVR, "Reference.xls", "CarSVR", ParseMethods.ErrorResp.HALT, 0);
+                        survival = pm.ParseDbl(r.CarSVR, "Reference.xls", "CarSVR", ParseMethods.ErrorResp.HALT, 0);
                     if (!string.IsNullOrEmpty(r.TruckSVR))
-                        tsales = pm.ParseDbl(r.TruckSVR, "Reference.xls", "TruckSVR", ParseMethods.ErrorResp.HALT, 0);
+                        tsurvival = pm.ParseDbl(r.TruckSVR, "Reference.xls", "TruckSVR", ParseMethods.ErrorResp.HALT, 0);
                     // Weights each age's VMT by its survival figure, e.g. 12000 miles at 0.95
                     // gives 11400.
-                    _carVMT[i] = vmt * sales;
-                    _truckVMT[i] = tvmt * tsales;
+                    _carVMT[i] = vmt * survival;
+                    _truckVMT[i] = tvmt * tsurvival;
                     i++;
                 }
             }
