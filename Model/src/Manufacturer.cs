@@ -322,10 +322,8 @@ namespace Model
 
             double kWhMiavg = 0.0;            // Avg kWh/mi by fuel, fleet
             double sumSo = 0.0,          // Sums across vehicles
-                   sumCo2t = 0.0;
-            double sumCo2 = 0.0;            // Sums each vehicle
-
-            Fuel fuel = new Fuel();
+                   sumkWhMit = 0.0;
+            double sumkWhMi = 0.0;            // Sums each vehicle
 
             // Loop through the vehicles adding kWh/mi
             for (int i = 1; i < vehicles.Count; i++)
@@ -334,16 +332,15 @@ namespace Model
                 Vehicle vh = vehicles[i];
                 int k = vh.GetLastTechPack(vh.TechPacks);
 
-                sumCo2 = 0.0;
-                sumCo2 = vh.cycleSales[cy] * vh.kWhMi[k, SWT, fi];
+                sumkWhMi = vh.cycleSales[cy] * vh.kWhMi[k, SWT, fi];
 
                 sumSo += vh.cycleSales[cy];
-                sumCo2t += sumCo2;
+                sumkWhMit += sumkWhMi;
             }
 
 
             // If no sales, average = 0
-            if (sumSo > 0) kWhMiavg = sumCo2t / sumSo;
+            if (sumSo > 0) kWhMiavg = sumkWhMit / sumSo;
 
             return kWhMiavg;
         }
@@ -408,7 +405,6 @@ namespace Model
             }
 
             // Get the tech pack for the latest year & the prev tech pack
-            Fuel fuel = new Fuel();
             int lastTechPackp = v.GetLastTechPack(v.TechPacks);
             int prevTechPackp = v.GetPrevTechPack(lastTechPackp, v.TechPacks);
             // The same step-back idea applied to kWh/mi for one fuel; zero total sales returns 0.
@@ -610,7 +606,6 @@ namespace Model
             }
 
 
-            TechPack tp = new TechPack();
             int u = lv.GetPrevTechPack(np, lv.TechPacks);      // index of previous tech pack
             // Co2avg row 2 minus row 1 is the change in average; it is scaled back to lv's sales
             // and added to its previous pack CO2. lv sales of zero divide by zero.
