@@ -88,42 +88,42 @@ namespace DataAccess
     public bool isNumber (string s)
     {
       int len= s.Length;  if (len==0)  return false;
-      int Numbers= 0;
-      int Spaces= 0;
-      int Plusses= 0;
+      int Blanks= 0;
+      int NonDigits= 0;
+      int Signs= 0;
       bool Exponent= false;
       for (int i = 0; i < len; i++)
       {
-        bool Working= false;
+        bool Accepted= false;
         char c = s[i];
-        if (c=='0')  Working= true;
-        else if (c=='1')  Working= true;
-        else if (c=='2')  Working= true;
-        else if (c=='3')  Working= true;
-        else if (c=='4')  Working= true;
-        else if (c=='5')  Working= true;
-        else if (c=='6')  Working= true;
-        else if (c=='7')  Working= true;
-        else if (c=='8')  Working= true;
-        else if (c=='9')  Working= true;
-        else if (c=='E' && i>2) {Working= true; Exponent= true;}
-        else if (c==' ') {Working= true; Numbers++; Spaces++;}
-        else if (c=='.' && len>1) {Working= true; Spaces++;}
-        else if (c=='-' && i==0) {Working= true; Spaces++; Plusses++;}
-        else if (c=='+' && i==0) {Working= true; Spaces++; Plusses++;}
-        else if (c=='-' && i> 0 && Exponent) {Working= true; Spaces++; Plusses++;}
-        else if (c=='+' && i> 0 && Exponent) {Working= true; Spaces++; Plusses++;}
-        if  (!Working)  return false;
+        if (c=='0')  Accepted= true;
+        else if (c=='1')  Accepted= true;
+        else if (c=='2')  Accepted= true;
+        else if (c=='3')  Accepted= true;
+        else if (c=='4')  Accepted= true;
+        else if (c=='5')  Accepted= true;
+        else if (c=='6')  Accepted= true;
+        else if (c=='7')  Accepted= true;
+        else if (c=='8')  Accepted= true;
+        else if (c=='9')  Accepted= true;
+        else if (c=='E' && i>2) {Accepted= true; Exponent= true;}
+        else if (c==' ') {Accepted= true; Blanks++; NonDigits++;}
+        else if (c=='.' && len>1) {Accepted= true; NonDigits++;}
+        else if (c=='-' && i==0) {Accepted= true; NonDigits++; Signs++;}
+        else if (c=='+' && i==0) {Accepted= true; NonDigits++; Signs++;}
+        else if (c=='-' && i> 0 && Exponent) {Accepted= true; NonDigits++; Signs++;}
+        else if (c=='+' && i> 0 && Exponent) {Accepted= true; NonDigits++; Signs++;}
+        if  (!Accepted)  return false;
       }
-      // Every space adds to Numbers, so Numbers equal to len means the string is all spaces.
-      if  (Numbers==len)   return false;
-      if  (Spaces==len)    return false;
+      // Every space adds to Blanks, so Blanks equal to len means the string is all spaces.
+      if  (Blanks==len)   return false;
+      if  (NonDigits==len)    return false;
       // With an exponent present the separator count is skipped, so "1.5E-3" (three separators)
       // still passes.
-      if  (Exponent && Plusses<=2)  return true;
-      // Spaces minus Numbers counts only '.', signs and exponent signs. For example "-1.5" gives 2
+      if  (Exponent && Signs<=2)  return true;
+      // NonDigits minus Blanks counts only '.', signs and exponent signs. For example "-1.5" gives 2
       // and passes, while "+-." never gets this far because the sign rule rejects it first.
-      if  ((Spaces-Numbers)>2)  return false;
+      if  ((NonDigits-Blanks)>2)  return false;
       return true;
     }
   }

@@ -87,8 +87,8 @@ namespace DataAccess
                 }
             }
             // Order follows the first appearance in the selected rows, not an alphabetical sort.
-            string[] _fuelTypes = (string[])fuelList.ToArray(typeof(string));
-            return _fuelTypes;
+            string[] fuelTypes = (string[])fuelList.ToArray(typeof(string));
+            return fuelTypes;
         }
         /// <summary>
         /// get a specific technology package for given cycle, type, and package number
@@ -134,39 +134,38 @@ namespace DataAccess
             int sLen = s.Length;
 
             if (sLen == 0) return false;
-            int nNum = 0; //spaces
-            int wSC = 0;  //spaces, signs and decimal points
-            int wNS = 0;  //non-spaces
+            int spaces = 0;
+            int nonDigits = 0;  //spaces, signs and decimal points
 
             for (int i = 0; i < sLen; i++)
             {
                 bool isNum = false;
-                char cT = s[i];
-                if (cT == '0') isNum = true;
-                else if (cT == '1') isNum = true;
-                else if (cT == '2') isNum = true;
-                else if (cT == '3') isNum = true;
-                else if (cT == '4') isNum = true;
-                else if (cT == '5') isNum = true;
-                else if (cT == '6') isNum = true;
-                else if (cT == '7') isNum = true;
-                else if (cT == '8') isNum = true;
-                else if (cT == '9') isNum = true;
-                else if (cT == ' ') { isNum = true; nNum++; wSC++; }
-                else if (cT == '.' && sLen > 1) { isNum = true; wSC++; }
-                else if (cT == '-' && i == 0) { isNum = true; wSC++; }
-                else if (cT == '+' && i == 0) { isNum = true; wSC++; }
+                char c = s[i];
+                if (c == '0') isNum = true;
+                else if (c == '1') isNum = true;
+                else if (c == '2') isNum = true;
+                else if (c == '3') isNum = true;
+                else if (c == '4') isNum = true;
+                else if (c == '5') isNum = true;
+                else if (c == '6') isNum = true;
+                else if (c == '7') isNum = true;
+                else if (c == '8') isNum = true;
+                else if (c == '9') isNum = true;
+                else if (c == ' ') { isNum = true; spaces++; nonDigits++; }
+                else if (c == '.' && sLen > 1) { isNum = true; nonDigits++; }
+                else if (c == '-' && i == 0) { isNum = true; nonDigits++; }
+                else if (c == '+' && i == 0) { isNum = true; nonDigits++; }
 
                 if (!isNum) return false;
             }
 
             // All spaces, or only spaces, signs and points, is not a number; e.g. "-." or "  "
             // return false.
-            if (nNum == sLen) return false;
-            if (wSC == sLen) return false;
+            if (spaces == sLen) return false;
+            if (nonDigits == sLen) return false;
             // At most two signs or points in total, and one point, are allowed, so "-1.5" passes
             // but "1.2.3" fails.
-            if (wSC - nNum > 2) return false;
+            if (nonDigits - spaces > 2) return false;
             if (s.IndexOf('.') != s.LastIndexOf('.')) return false;
 
             return true;
