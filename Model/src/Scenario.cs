@@ -211,7 +211,7 @@ namespace Model
         private double LinearFit(List<Vehicle> vehicles, int cy, double a, double b, double xmin, double xmax)
         {
             double Target = -1;
-            double target = 0;
+            double targetj = 0;
 
             double num = 0, //numerator
                    dem = 0, //denominator
@@ -229,16 +229,16 @@ namespace Model
 
                 // Wh/mi target for vehicle j
                 if (xj < xmin)
-                    target = a;
+                    targetj = a;
                 // The target is flat at a below xmin and at b from xmax up, and linear in between.
                 // For example, a=100, b=200, x from 40 to 60, footprint 50 gives 150.
                 if (xmin <= xj && xj < xmax)
-                    target = a + (b - a) / (xmax - xmin) * (xj - xmin);
+                    targetj = a + (b - a) / (xmax - xmin) * (xj - xmin);
                 if (xj >= xmax)
-                    target = b;
+                    targetj = b;
 
-                // Sum up S * target
-                num = num + S * target;
+                // Sum up S * targetj
+                num = num + S * targetj;
 
             }
 
@@ -329,7 +329,7 @@ namespace Model
         private double LinearFit(List<Vehicle> vehicles, int cy, double a, double b, double xmin, double xmax, double e)
         {
             double Target = -1;
-            double target = 0;
+            double targetj = 0;
             double towCap;
 
             double num = 0, //numerator
@@ -350,14 +350,14 @@ namespace Model
                 towCap = vehicles[i].towingCapacity;
                 // Wh/mi target for vehicle j
                 if (xj < xmin)
-                    target = a + towCap * e;
+                    targetj = a + towCap * e;
                 if (xmin <= xj && xj < xmax)
-                    target = a + towCap * e + (b - a) / (xmax - xmin) * (xj - xmin);
+                    targetj = a + towCap * e + (b - a) / (xmax - xmin) * (xj - xmin);
                 if (xj >= xmax)
-                    target = b + towCap * e;
+                    targetj = b + towCap * e;
 
-                // Sum up S * target
-                num = num + S * target;
+                // Sum up S * targetj
+                num = num + S * targetj;
 
             }
 
