@@ -90,21 +90,21 @@ namespace CCM
                 Convergence.RemoveCRTList();
             }
 
-            bool CurrentIterationEqualsMaxIterations;
+            bool maxIterationsReached;
 
             // Returns true once currentIteration reaches or passes the limit. With a limit of 5,
             // iterations 1 to 4 give false and 5 gives true. With a limit of 0, from an out of
             // range setmaxIterations call, any non-negative iteration gives true.
             if (this.currentIteration < this.maxIterations)
             {
-                CurrentIterationEqualsMaxIterations = false;
+                maxIterationsReached = false;
             }
             else
             {
-                CurrentIterationEqualsMaxIterations = true;
+                maxIterationsReached = true;
             }
 
-            return CurrentIterationEqualsMaxIterations;
+            return maxIterationsReached;
         }
 
         // Sample call to component

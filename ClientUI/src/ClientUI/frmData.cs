@@ -248,7 +248,7 @@ namespace ClientUI
             this.Cursor = Cursors.WaitCursor;
             ReporterXLS reporter = new ReporterXLS();
             Scenario sc = new Scenario();
-            Driver lh = new Driver();
+            Driver driver = new Driver();
 
             //create a dataset for our summary output results file in case it is needed
             SummaryOutputDataSet = new DataSet();
@@ -322,7 +322,7 @@ namespace ClientUI
                     if (System.IO.Directory.Exists(scenarioPath)) { IOManager.DeleteDirectory(scenarioPath); }
                     IOManager.CreateDirectory(scenarioPath);
 
-                    lh.Go(ids[x]);
+                    driver.Go(ids[x]);
                     if (ccm.CCMIterate)
                     {
                         ccm.createCCMInputs(scenarioName);
